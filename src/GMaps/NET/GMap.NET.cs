@@ -1,0 +1,10 @@
+namespace GMaps.NET
+{
+
+	using GMap.NET.WindowsForms;
+	using GMap.NET;
+
+	class WindowsForms
+	{
+	}
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+
+namespace TelreDor
+
+{
+    /// <summary>
+    /// Refreshes tiles already on the device under MAP\Update\&lt;zone&gt; by downloading them
+    /// again from the data pool.
+    /// </summary>
+    internal class MapUpdateObject : MapBaseObject
+    {
+        public override string MapDataPath
+        {
+            get
+            {
+                return "MAP\\Update\\";
+            }
+        }
+
+        private MapinfoHelper mapinfoHelper = new MapinfoHelper();
+
+        private string ApplicationBasePath;
+
+        public MapUpdateObject(string path)
+        {
+            ApplicationBasePath = path;
+        }
+
+        internal void ReadMapDataDocument()
+        {
+            this.mapinfoHelper.LoadMapinfoData(ApplicationBasePath);
+        }
+
+        public override long getZoneSize(string zoneName)
+        {
+            String dir = driveDevice + this.MapDataPath + zoneName;
+            return this.mapinfoHelper.getZoneSize(dir);
+        }
+
+        public long CalSelfMapSize(List<String> mapdatafilename)
+        {
+            return mapinfoHelper.CalSelfMapSize(mapdatafilename);
+        }
+
+        internal bool UpdateMapList(BackgroundWorker bwk, String zoneName, string driveDevice)
+        {
+            long num = 0;
+            List<string> list = new List<string>();
+            string dir = driveDevice + this.MapDataPath + zoneName;
+            // The expected total from the index drives progress. If it is 0, the percentage
+            // becomes infinity or NaN and the int cast gives a meaningless value.
+            long zoneSize = this.getZoneSize(zoneName);
+            DirectoryInfo directoryInfo = new DirectoryInfo(dir);
+            if (directoryInfo.Exists)
+            {
+                foreach (FileInfo fileInfo in directoryInfo.GetFiles())
+                {
+                    if (fileInfo.Extension == ".dat")
+                    {
+                        list.Add(fileInfo.Name);
+                    }
+                }
+            }
+            // The unfinished marker stays in place when the method returns early, on cancel or
+            // error, so an interrupted update can be detected.
+            AddUnFinishText(dir);
+            DownloaderHelp downloaderHelp = new DownloaderHelp();
+            foreach (string text in list)
+            {
+                if (bwk.CancellationPending)
+                {
+                    return true;
+                }
+                try
+                {
+                    string downloadurl = mapdatapoolurl + text;
+                    string text2 = driveDevice + this.MapDataPath + zoneName + "\\" + text;
+                    // The file downloads to a .txt name and is renamed only on success, so a
+                    // partial file never carries the .dat name.
+                    string path = Path.ChangeExtension(text2, ".txt");
+                    // The old tile is deleted before the download. If the download fails, the tile
+                    // is gone and the loop moves on.
+                    File.Delete(text2);
+                    if (downloaderHelp.DownloadFile(downloadurl, path))
+                    {
+                        File.Move(path, text2);
+                        FileInfo fileInfo2 = new FileInfo(text2);
+                        num += fileInfo2.Length;
+                        int progressPercentage = (int)((double)num * 100.0 / (double)zoneSize);
+                        bwk.ReportProgress(progressPercentage);
+                    }
+                }
+                catch (Exception)
+                {
+                    // Returns true both on cancel and on any error; false means every file was
+                    // processed.
+                    return true;
+                }
+            }
+            DeleteUnFinishText(dir);
+            return false;
+        }
+
+        public long DownloadMapdataFiles(BackgroundWorker bwk, List<String> list, String folderName)
+        {
+            long totalSize = 0;
+
+            // folderName must end with a separator, since file names are appended directly.
+            AddUnFinishText(folderName);
+            DownloaderHelp downloaderHelp = new DownloaderHelp();
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (bwk.CancellationPending)
+                {
+                    // On cancel, 0 is returned even if some files were already downloaded.
+                    return 0;
+                }
+                try
+                {
+                    var fileName = list[i];
+                    string downloadurl = mapdatapoolurl + fileName;
+                    string text2 = folderName + fileName;
+                    string path = Path.ChangeExtension(text2, ".txt");
+                    // Progress is reported before each download starts, so 100 appears while the
+                    // last file is still downloading.
+                    int progressPercentage = (i + 1) * 100 / list.Count;
+                    bwk.ReportProgress(progressPercentage);
+                    if (downloaderHelp.DownloadFile(downloadurl, path))
+                    {
+                        File.Move(path, text2);
+                        FileInfo fileInfo = new FileInfo(text2);
+                        totalSize += fileInfo.Length;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            DeleteUnFinishText(folderName);
+            return totalSize;
+        }
+    }
+}
