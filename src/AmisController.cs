@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO.Compression;
 using static TelreDor.AutoUpdate;
 using System.ComponentModel;
+using System.Configuration;
 
 namespace TelreDor
 {
@@ -18,7 +19,7 @@ namespace TelreDor
         public List<BinInfo> mFwParts;
         public bool IsDeviceConnected;
 
-        public string DownloadImagePath = "https://updates.example/mapdata/updatetool2/Device/";
+        public string DownloadImagePath = ConfigurationManager.AppSettings["UpdateServerUrl"] + "Device/";
         public string DeviceFileName = "";
         public string WorkoutZipFileName = "";
         public string ReleaseFileName = "";

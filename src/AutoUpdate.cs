@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Windows.Forms;
 
@@ -10,7 +11,7 @@ namespace TelreDor
     class AutoUpdate
     {
         public System.Windows.Forms.ProgressBar progressBar;
-        private string url = "https://updates.example/mapdata/updatetool2/telredor_win/Release/";
+        private string url = ConfigurationManager.AppSettings["UpdateServerUrl"] + "telredor_win/Release/";
         private string zip_file = "CyvaTor.zip";
         private string ini_file = "CyvaTor.ini";
         private string lang_ini_file = "lang.ini";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Globalization;
 using System.Net;
 using Newtonsoft.Json;
@@ -29,8 +30,8 @@ namespace TelreDor
                 double lon;
 
                 if (rLatitude == "" || rLongitude == "") {
-                    var ip = new WebClient().DownloadString("https://api.ipify.org");
-                    var ipInfo = JsonConvert.DeserializeObject<Dictionary<object, object>>(new WebClient().DownloadString("http://ipinfo.io/" + ip));
+                    var ip = new WebClient().DownloadString(ConfigurationManager.AppSettings["IpAddressUrl"]);
+                    var ipInfo = JsonConvert.DeserializeObject<Dictionary<object, object>>(new WebClient().DownloadString(ConfigurationManager.AppSettings["IpInfoUrl"] + ip));
                     var loc = ((string)ipInfo["loc"]).Split(',');
                     lat = double.Parse(loc[0], System.Globalization.CultureInfo.InvariantCulture);
                     lon = double.Parse(loc[1], System.Globalization.CultureInfo.InvariantCulture);

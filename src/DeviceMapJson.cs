@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -36,7 +37,7 @@ namespace TelreDor
 
         public Root myDeserializedClass;
 
-        string DeviceMapTableURL = "https://updates.example/mapdata/updatetool2/telredor_win/Release/DeviceMapTable.json";
+        string DeviceMapTableURL = ConfigurationManager.AppSettings["UpdateServerUrl"] + "telredor_win/Release/DeviceMapTable.json";
         string DeviceMapTableJson = "MapDoc\\DeviceMapTable.json";
         public DeviceMapJson()
         {

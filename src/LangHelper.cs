@@ -45,6 +45,7 @@ namespace TelreDor
         }
         public void GetLanguage()
         {
+            GetIniLanguage();
         }
         public void LanguageSetting(string lang)
         {
