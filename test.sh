@@ -1,9 +1,14 @@
 #!/usr/bin/env bash
 # Builds CyvaTor and runs its tests under Mono against the update-server stand-in
-# (stubs/updateserver on 127.0.0.1:8090), which it starts for the run and stops after.
+# (stubs/updateserver on 127.0.0.1:8090) and a fresh copy of the device stand-in (stubs/device)
+# bind-mounted at /media/BELNETIA (as root); both are there for the run only.
 set -e
 cd "$(dirname "$0")"
 python3 -m http.server 8090 --bind 127.0.0.1 --directory stubs/updateserver >/dev/null 2>&1 &
 server=$!
-trap 'kill $server' EXIT
+device=$(mktemp -d)
+cp -r stubs/device/. "$device"
+mkdir -p /media/BELNETIA
+mount --bind "$device" /media/BELNETIA
+trap 'kill $server; umount /media/BELNETIA; rm -rf "$device"' EXIT
 MONO_IOMAP=all dotnet test tests/CyvaTor.Tests

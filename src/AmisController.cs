@@ -145,7 +145,7 @@ namespace TelreDor
             DriveInfo[] drivers = DriveInfo.GetDrives();
             foreach (DriveInfo d in drivers)
             {
-                if (d.Name == DiskName)
+                if (DriveName(d) == DiskName)
                 {
                     freeSpace = d.TotalFreeSpace;
                     break;
@@ -165,15 +165,25 @@ namespace TelreDor
         }
 
 
+        /// <summary>
+        /// The drive's name ending with a separator: "E:\" stays as it is, while Mono's mount
+        /// point "/media/BELNETIA" becomes "/media/BELNETIA/".
+        /// </summary>
+        public static string DriveName(DriveInfo drive)
+        {
+            return drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        }
+
         bool CheckBelnetiaDevieIsExist()
         {
             bool ret = false;
             DriveInfo[] allDrives = DriveInfo.GetDrives();
             foreach (DriveInfo di in allDrives)
             {
-                if (di.IsReady && di.VolumeLabel == "BELNETIA")
+                // Under Mono a drive's label is its mount point, e.g. /media/BELNETIA.
+                if (di.IsReady && (di.VolumeLabel == "BELNETIA" || Path.GetFileName(di.Name) == "BELNETIA"))
                 {
-                    driveDevice = di.Name;
+                    driveDevice = DriveName(di);
                     ret = true;
                     break;
                 }
@@ -187,7 +197,7 @@ namespace TelreDor
             DriveInfo[] allDrives = DriveInfo.GetDrives();
             foreach (DriveInfo di in allDrives)
             {
-                if (di.Name == driveDevice)
+                if (DriveName(di) == driveDevice)
                 {
                     ret = false;
                 }
@@ -308,6 +318,25 @@ namespace TelreDor
             bwk.ReportProgress(80);
             DownloadDevceMapJson();
             bwk.ReportProgress(100);
+        }
+
+        /// <summary>
+        /// Downloads each part in mFwParts, update.ini last as listed, from the device's server
+        /// folder onto the device's root; false when a part fails, before the rest.
+        /// </summary>
+        public bool DownloadFirmwareFiles(BackgroundWorker bwk)
+        {
+            DownloaderHelp DownloaderHelper = new DownloaderHelp();
+            for (int i = 0; i < mFwParts.Count; i++)
+            {
+                String downloadurl = this.DownloadImagePath + deviceData.Model + "/" + mFwParts[i].Filename;
+                if (!DownloaderHelper.DownloadFile(downloadurl, driveDevice + mFwParts[i].Filename))
+                {
+                    return false;
+                }
+                bwk.ReportProgress((i + 1) * 100 / mFwParts.Count);
+            }
+            return true;
         }
 
         public string url_region;

@@ -64,7 +64,7 @@ namespace TelreDor
             {
                 // Drive names include the trailing backslash, so driveDevice must be given like
                 // "E:\".
-                if (drive.IsReady == true && drive.Name == driveDevice)
+                if (drive.IsReady == true && AmisController.DriveName(drive) == driveDevice)
                 {
                     driveFree = drive.TotalFreeSpace;
                     break;

@@ -268,7 +268,7 @@ namespace TelreDor
             {
                 // driveDevice must match DriveInfo.Name exactly, including the trailing backslash,
                 // e.g. "E:\\". Otherwise it returns empty strings and 0.
-                if (driveInfo.IsReady && driveInfo.Name == driveDevice)
+                if (driveInfo.IsReady && AmisController.DriveName(driveInfo) == driveDevice)
                 {
                     usedSize = byteConvertGBorMB(driveInfo.TotalSize - driveInfo.TotalFreeSpace);
                     freeSize = byteConvertGBorMB(driveInfo.TotalFreeSpace);
