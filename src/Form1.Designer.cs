@@ -42,6 +42,18 @@ namespace TelreDor
             this.labelDiskUsed = new System.Windows.Forms.Label();
             this.labelDiskFree = new System.Windows.Forms.Label();
             this.progressBarDisk = new System.Windows.Forms.ProgressBar();
+            this.gMapControl1 = new GMap.NET.WindowsForms.GMapControl();
+            this.labelCatalogue = new System.Windows.Forms.Label();
+            this.treeViewMaps = new System.Windows.Forms.TreeView();
+            this.buttonInstall = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.progressBarMap = new System.Windows.Forms.ProgressBar();
+            this.labelDeviceMaps = new System.Windows.Forms.Label();
+            this.listViewDisk = new System.Windows.Forms.ListView();
+            this.buttonUpdateMap = new System.Windows.Forms.Button();
+            this.columnHeaderName = new System.Windows.Forms.ColumnHeader();
+            this.columnHeaderSize = new System.Windows.Forms.ColumnHeader();
+            this.columnHeaderState = new System.Windows.Forms.ColumnHeader();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.backgroundWorkerSync = new System.ComponentModel.BackgroundWorker();
             this.backgroundWorkerJob = new System.ComponentModel.BackgroundWorker();
@@ -168,6 +180,120 @@ namespace TelreDor
             this.progressBarDisk.Size = new System.Drawing.Size(260, 20);
             this.progressBarDisk.TabIndex = 9;
             // 
+            // gMapControl1
+            // 
+            this.gMapControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.gMapControl1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.gMapControl1.Location = new System.Drawing.Point(300, 12);
+            this.gMapControl1.Name = "gMapControl1";
+            this.gMapControl1.Size = new System.Drawing.Size(520, 646);
+            this.gMapControl1.TabIndex = 3;
+            this.gMapControl1.Zoom = 6D;
+            // 
+            // labelCatalogue
+            // 
+            this.labelCatalogue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelCatalogue.AutoSize = true;
+            this.labelCatalogue.Location = new System.Drawing.Point(830, 12);
+            this.labelCatalogue.Name = "labelCatalogue";
+            this.labelCatalogue.Size = new System.Drawing.Size(100, 13);
+            this.labelCatalogue.TabIndex = 4;
+            this.labelCatalogue.Text = "Maps on the server";
+            // 
+            // treeViewMaps
+            // 
+            this.treeViewMaps.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.treeViewMaps.HideSelection = false;
+            this.treeViewMaps.Location = new System.Drawing.Point(830, 32);
+            this.treeViewMaps.Name = "treeViewMaps";
+            this.treeViewMaps.Size = new System.Drawing.Size(258, 250);
+            this.treeViewMaps.TabIndex = 5;
+            this.treeViewMaps.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewMaps_AfterSelect);
+            // 
+            // buttonInstall
+            // 
+            this.buttonInstall.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonInstall.Location = new System.Drawing.Point(830, 288);
+            this.buttonInstall.Name = "buttonInstall";
+            this.buttonInstall.Size = new System.Drawing.Size(125, 28);
+            this.buttonInstall.TabIndex = 6;
+            this.buttonInstall.Text = "Install";
+            this.buttonInstall.UseVisualStyleBackColor = true;
+            this.buttonInstall.Click += new System.EventHandler(this.buttonInstall_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonCancel.Location = new System.Drawing.Point(963, 288);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(125, 28);
+            this.buttonCancel.TabIndex = 7;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // progressBarMap
+            // 
+            this.progressBarMap.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.progressBarMap.Location = new System.Drawing.Point(830, 322);
+            this.progressBarMap.Name = "progressBarMap";
+            this.progressBarMap.Size = new System.Drawing.Size(258, 20);
+            this.progressBarMap.TabIndex = 8;
+            // 
+            // labelDeviceMaps
+            // 
+            this.labelDeviceMaps.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelDeviceMaps.AutoSize = true;
+            this.labelDeviceMaps.Location = new System.Drawing.Point(830, 352);
+            this.labelDeviceMaps.Name = "labelDeviceMaps";
+            this.labelDeviceMaps.Size = new System.Drawing.Size(100, 13);
+            this.labelDeviceMaps.TabIndex = 9;
+            this.labelDeviceMaps.Text = "Maps on the device";
+            // 
+            // listViewDisk
+            // 
+            this.listViewDisk.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.columnHeaderName,
+            this.columnHeaderSize,
+            this.columnHeaderState}); 
+            this.listViewDisk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.listViewDisk.FullRowSelect = true;
+            this.listViewDisk.HideSelection = false;
+            this.listViewDisk.Location = new System.Drawing.Point(830, 372);
+            this.listViewDisk.MultiSelect = false;
+            this.listViewDisk.Name = "listViewDisk";
+            this.listViewDisk.Size = new System.Drawing.Size(258, 250);
+            this.listViewDisk.TabIndex = 10;
+            this.listViewDisk.UseCompatibleStateImageBehavior = false;
+            this.listViewDisk.View = System.Windows.Forms.View.Details;
+            this.listViewDisk.SelectedIndexChanged += new System.EventHandler(this.listViewDisk_SelectedIndexChanged);
+            // 
+            // buttonUpdateMap
+            // 
+            this.buttonUpdateMap.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonUpdateMap.Location = new System.Drawing.Point(830, 630);
+            this.buttonUpdateMap.Name = "buttonUpdateMap";
+            this.buttonUpdateMap.Size = new System.Drawing.Size(258, 28);
+            this.buttonUpdateMap.TabIndex = 11;
+            this.buttonUpdateMap.Text = "Update";
+            this.buttonUpdateMap.UseVisualStyleBackColor = true;
+            this.buttonUpdateMap.Click += new System.EventHandler(this.buttonUpdateMap_Click);
+            // 
+            // columnHeaderName
+            // 
+            this.columnHeaderName.Text = "Name";
+            this.columnHeaderName.Width = 110;
+            // 
+            // columnHeaderSize
+            // 
+            this.columnHeaderSize.Text = "Size";
+            this.columnHeaderSize.Width = 70;
+            // 
+            // columnHeaderState
+            // 
+            this.columnHeaderState.Text = "State";
+            this.columnHeaderState.Width = 70;
+            // 
             // timer1
             // 
             this.timer1.Interval = 1000;
@@ -193,6 +319,15 @@ namespace TelreDor
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1100, 670);
+            this.Controls.Add(this.buttonUpdateMap);
+            this.Controls.Add(this.listViewDisk);
+            this.Controls.Add(this.labelDeviceMaps);
+            this.Controls.Add(this.progressBarMap);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonInstall);
+            this.Controls.Add(this.treeViewMaps);
+            this.Controls.Add(this.labelCatalogue);
+            this.Controls.Add(this.gMapControl1);
             this.Controls.Add(this.groupBoxDevice);
             this.Controls.Add(this.comboBoxLanguage);
             this.Controls.Add(this.labelLanguage);
@@ -223,6 +358,18 @@ namespace TelreDor
         private System.Windows.Forms.Label labelDiskUsed;
         private System.Windows.Forms.Label labelDiskFree;
         private System.Windows.Forms.ProgressBar progressBarDisk;
+        private GMap.NET.WindowsForms.GMapControl gMapControl1;
+        private System.Windows.Forms.Label labelCatalogue;
+        private System.Windows.Forms.TreeView treeViewMaps;
+        private System.Windows.Forms.Button buttonInstall;
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.ProgressBar progressBarMap;
+        private System.Windows.Forms.Label labelDeviceMaps;
+        private System.Windows.Forms.ListView listViewDisk;
+        private System.Windows.Forms.Button buttonUpdateMap;
+        private System.Windows.Forms.ColumnHeader columnHeaderName;
+        private System.Windows.Forms.ColumnHeader columnHeaderSize;
+        private System.Windows.Forms.ColumnHeader columnHeaderState;
         private System.Windows.Forms.Timer timer1;
         private System.ComponentModel.BackgroundWorker backgroundWorkerSync;
         private System.ComponentModel.BackgroundWorker backgroundWorkerJob;

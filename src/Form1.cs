@@ -4,11 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using GMap.NET;
+using GMap.NET.WindowsForms;
 
 namespace TelreDor
 {
     /// <summary>
-    /// The main window: the language, the device with its firmware, workouts and disk usage.
+    /// The main window: the language, the device with its firmware, workouts and disk usage, and
+    /// its maps.
     /// </summary>
     public partial class Form1 : Form
     {
@@ -19,6 +22,15 @@ namespace TelreDor
         private Func<BackgroundWorker, bool> job;
         private ProgressBar jobProgressBar;
         private Action<bool> jobDone;
+
+        private MapDataObject mapDataObject = new MapDataObject(Program.amisController.ApplicationBasePath);
+        private MapUpdateObject mapUpdateObject = new MapUpdateObject(Program.amisController.ApplicationBasePath);
+        private DiskMapContent diskMapContent = new DiskMapContent();
+        private DiskMapContent updateMapContent = new DiskMapContent();
+        private CountryLocationData countryLocationData = new CountryLocationData();
+        private GMapOverlay zoneOverlay = new GMapOverlay("zone");
+        private string selectedCountry;
+        private static readonly string[] mapStateNames = { "New", "Update", "Unfinished" };
 
         public Form1()
         {
@@ -42,6 +54,9 @@ namespace TelreDor
                 }
             }
             comboBoxLanguage.SelectedIndexChanged += new EventHandler(comboBoxLanguage_SelectedIndexChanged);
+            gMapControl1.Overlays.Add(zoneOverlay);
+            Program.mapGlobalServer.DrawZoneMap += new MapGlobalServer.DrawZoneMapEventHandler(MapGlobalServer_DrawZoneMap);
+            Program.mapGlobalServer.SetZoneMapCenter += new MapGlobalServer.SetZoneMapCenterEventHandler(MapGlobalServer_SetZoneMapCenter);
             ClearDevice();
             timer1.Start();
         }
@@ -100,6 +115,10 @@ namespace TelreDor
             buttonFirmware.Enabled = amisController.mFwParts.Count > 0;
             buttonWorkout.Enabled = Directory.Exists(amisController.ApplicationPath + "\\Workout");
             ShowDiskSize();
+            if (!string.IsNullOrEmpty(amisController.url_region))
+            {
+                ReadMaps();
+            }
         }
 
         private void ShowDiskSize()
@@ -122,6 +141,11 @@ namespace TelreDor
             labelDiskFree.Text = "";
             progressBarSync.Value = 0;
             progressBarDisk.Value = 0;
+            treeViewMaps.Nodes.Clear();
+            listViewDisk.Items.Clear();
+            selectedCountry = null;
+            zoneOverlay.Polygons.Clear();
+            gMapControl1.Refresh();
         }
 
         private void buttonFirmware_Click(object sender, EventArgs e)
@@ -155,6 +179,150 @@ namespace TelreDor
         }
 
         #endregion Device
+
+        #region Maps
+
+        private void ReadMaps()
+        {
+            AmisController amisController = Program.amisController;
+            foreach (MapBaseObject mapObject in new MapBaseObject[] { mapDataObject, mapUpdateObject })
+            {
+                mapObject.SetMapFilesURL(amisController.url_region, amisController.url_pool);
+                mapObject.SetDriveDevice(amisController.driveDevice);
+                mapObject.CheckMapDataIsExist(amisController.driveDevice);
+            }
+            mapDataObject.ReadMapDataDocument();
+            mapUpdateObject.ReadMapDataDocument();
+            Program.mapGlobalServer.DeleteMapTempFolder(amisController.driveDevice);
+            gMapControl1.Position = new PointLatLng(amisController.currentLat, amisController.currentLon);
+
+            treeViewMaps.Nodes.Clear();
+            foreach (MapDataObject.Area area in mapDataObject.myDeserializedClass.area)
+            {
+                TreeNode areaNode = treeViewMaps.Nodes.Add(area.areaname);
+                foreach (MapDataObject.Country country in area.country)
+                {
+                    areaNode.Nodes.Add(country.name, country.name + " (" + Program.mapGlobalServer.byteConvertGBorMB(country.size) + ")");
+                }
+            }
+            treeViewMaps.ExpandAll();
+            ShowDiskMaps();
+        }
+
+        private void ShowDiskMaps()
+        {
+            string driveDevice = Program.amisController.driveDevice;
+            diskMapContent.diskMapData.Clear();
+            updateMapContent.diskMapData.Clear();
+            mapDataObject.GetDiskMapData(driveDevice + mapDataObject.MapDataPath, ref diskMapContent.diskMapData);
+            mapUpdateObject.GetDiskMapData(driveDevice + mapUpdateObject.MapDataPath, ref updateMapContent.diskMapData);
+            listViewDisk.Items.Clear();
+            foreach (DiskMapContent content in new DiskMapContent[] { diskMapContent, updateMapContent })
+            {
+                foreach (DiskMapContent.Info info in content.diskMapData)
+                {
+                    ListViewItem item = new ListViewItem(new string[] { info.zoneName, Program.mapGlobalServer.byteConvertGBorMB(info.folderSize), ResourceGetString(mapStateNames[(int)info.state]) });
+                    item.Tag = content;
+                    listViewDisk.Items.Add(item);
+                }
+            }
+        }
+
+        private void MapGlobalServer_DrawZoneMap(List<PointF> pointFs)
+        {
+            zoneOverlay.Polygons.Clear();
+            for (int i = 0; i + 3 < pointFs.Count; i += 4)
+            {
+                List<PointLatLng> points = new List<PointLatLng>();
+                for (int j = i; j < i + 4; j++)
+                {
+                    points.Add(new PointLatLng(pointFs[j].X, pointFs[j].Y));
+                }
+                zoneOverlay.Polygons.Add(new GMapPolygon(points, "tile"));
+            }
+            gMapControl1.Refresh();
+        }
+
+        private void MapGlobalServer_SetZoneMapCenter(double lat_left, double lon_top, double lat_right, double lon_bottom, double lat_center, double lon_center, string text)
+        {
+            CountryLocationData.CountryLocation location = countryLocationData.QueryByCountryName(text);
+            gMapControl1.Position = location != null ? new PointLatLng(location.Latitude, location.Longitude) : new PointLatLng(lat_center, lon_center);
+        }
+
+        private void treeViewMaps_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            if (e.Node.Level == 1)
+            {
+                selectedCountry = e.Node.Name;
+                Program.mapGlobalServer.ShowCountryMap(mapDataObject.mapdataurl, selectedCountry);
+            }
+        }
+
+        private void buttonInstall_Click(object sender, EventArgs e)
+        {
+            string driveDevice = Program.amisController.driveDevice;
+            string country = selectedCountry;
+            if (country == null)
+            {
+                return;
+            }
+            if (!mapDataObject.checkMapDataSizeNoFull(driveDevice, country))
+            {
+                MessageBox.Show(ResourceGetString("There is not enough free space on the device."));
+                return;
+            }
+            Directory.CreateDirectory(driveDevice + mapDataObject.MapDataPath + country);
+            RunJob(progressBarMap, worker => !mapDataObject.UpdateMapFiles(worker, country, driveDevice), MapJobDone);
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            backgroundWorkerJob.CancelAsync();
+        }
+
+        private void MapJobDone(bool succeeded)
+        {
+            if (!succeeded)
+            {
+                MessageBox.Show(ResourceGetString("The map download stopped before it finished."));
+            }
+            ShowDiskMaps();
+            ShowDiskSize();
+        }
+
+        private void listViewDisk_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (listViewDisk.SelectedItems.Count == 1)
+            {
+                ListViewItem item = listViewDisk.SelectedItems[0];
+                Program.mapGlobalServer.ShowDiskFolderMap(((DiskMapContent)item.Tag).QueryMapPathByZoneName(item.Text));
+            }
+        }
+
+        private void buttonUpdateMap_Click(object sender, EventArgs e)
+        {
+            if (listViewDisk.SelectedItems.Count != 1)
+            {
+                return;
+            }
+            string driveDevice = Program.amisController.driveDevice;
+            string zoneName = listViewDisk.SelectedItems[0].Text;
+            DiskMapContent content = (DiskMapContent)listViewDisk.SelectedItems[0].Tag;
+            if (content.diskMapData.Find(info => info.zoneName == zoneName).state == DiskMapContent.GRID_MAP_STATE.NEW_MAP_STATE)
+            {
+                return;
+            }
+            if (content == diskMapContent)
+            {
+                RunJob(progressBarMap, worker => !mapDataObject.UpdateMapFiles(worker, zoneName, driveDevice), MapJobDone);
+            }
+            else
+            {
+                RunJob(progressBarMap, worker => !mapUpdateObject.UpdateMapList(worker, zoneName, driveDevice), MapJobDone);
+            }
+        }
+
+        #endregion Maps
 
         #region Job
 

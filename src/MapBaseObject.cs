@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace TelreDor
 {
@@ -30,8 +31,9 @@ namespace TelreDor
             mapdataregionurl = url_region;
         }
         /// <summary>
-        /// Uses the COM FileSystemObject to get a recursive folder size; any failure, including a
-        /// missing folder, reports 0 bytes.
+        /// Uses the COM FileSystemObject to get a recursive folder size, or where there is no COM
+        /// (Mono) adds up the folder's files; any other failure, including a missing folder,
+        /// reports 0 bytes.
         /// </summary>
         public long GetFolderSize(string folder)
         {
@@ -45,6 +47,10 @@ namespace TelreDor
                 long result = Convert.ToInt64(fso.InvokeMember("Size", System.Reflection.BindingFlags.GetProperty, null, fsoFolder, null));
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(fsoInstance);
                 return result;
+            }
+            catch (NotImplementedException)
+            {
+                return Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories).Sum(file => file.Length) : 0;
             }
             catch
             {

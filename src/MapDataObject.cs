@@ -100,8 +100,8 @@ namespace TelreDor
                     
                     if (DH.DownloadFile(url2, filename_local_r))
                     {
-                         // File.Move throws if the target already exists, which ends the install
-                         // through the catch below.
+                         // A tile already there, from an earlier install, is replaced.
+                         File.Delete(filename_local_s);
                          File.Move(filename_local_r, filename_local_s);
 
                          FileInfo info = new FileInfo(filename_local_s);
