@@ -11,11 +11,11 @@ sed -i -e 's#https://updates.example/#http://127.0.0.1:8090/#' -e 's#https://api
     -e 's#http://ipinfo.io/#http://127.0.0.1:8090/ipinfo/#' $out/CyvaTor.exe.config
 python3 -m http.server 8090 --bind 127.0.0.1 --directory stubs/updateserver >/dev/null 2>&1 &
 server=$!
+trap 'kill $server 2>/dev/null || true; umount /media/BELNETIA 2>/dev/null || true' EXIT
 device=/tmp/cyvator-device
 rm -rf $device
 cp -r stubs/device $device
 mkdir -p /media/BELNETIA
 mount --bind $device /media/BELNETIA
-trap 'kill $server; umount /media/BELNETIA 2>/dev/null || true' EXIT
 sleep 1
 (cd $out && MONO_IOMAP=all mono CyvaTor.exe)

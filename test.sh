@@ -6,9 +6,9 @@ set -e
 cd "$(dirname "$0")"
 python3 -m http.server 8090 --bind 127.0.0.1 --directory stubs/updateserver >/dev/null 2>&1 &
 server=$!
+trap 'kill $server || true; umount /media/BELNETIA || true; rm -rf "$device"' EXIT
 device=$(mktemp -d)
 cp -r stubs/device/. "$device"
 mkdir -p /media/BELNETIA
 mount --bind "$device" /media/BELNETIA
-trap 'kill $server; umount /media/BELNETIA; rm -rf "$device"' EXIT
-MONO_IOMAP=all dotnet test tests/CyvaTor.Tests
+MONO_IOMAP=all dotnet test tests/CyvaTor.Tests "$@"

@@ -51,6 +51,16 @@ namespace TelreDor
             this.labelDeviceMaps = new System.Windows.Forms.Label();
             this.listViewDisk = new System.Windows.Forms.ListView();
             this.buttonUpdateMap = new System.Windows.Forms.Button();
+            this.groupBoxOwnMap = new System.Windows.Forms.GroupBox();
+            this.buttonCreate = new System.Windows.Forms.Button();
+            this.buttonEdit = new System.Windows.Forms.Button();
+            this.radioButtonDrag = new System.Windows.Forms.RadioButton();
+            this.radioButtonSelect = new System.Windows.Forms.RadioButton();
+            this.labelMapName = new System.Windows.Forms.Label();
+            this.textBoxMapName = new System.Windows.Forms.TextBox();
+            this.labelMapSize = new System.Windows.Forms.Label();
+            this.progressBarOwnMap = new System.Windows.Forms.ProgressBar();
+            this.buttonSave = new System.Windows.Forms.Button();
             this.columnHeaderName = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderSize = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderState = new System.Windows.Forms.ColumnHeader();
@@ -58,6 +68,7 @@ namespace TelreDor
             this.backgroundWorkerSync = new System.ComponentModel.BackgroundWorker();
             this.backgroundWorkerJob = new System.ComponentModel.BackgroundWorker();
             this.groupBoxDevice.SuspendLayout();
+            this.groupBoxOwnMap.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDevice)).BeginInit();
             this.SuspendLayout();
             // 
@@ -189,6 +200,7 @@ namespace TelreDor
             this.gMapControl1.Size = new System.Drawing.Size(520, 646);
             this.gMapControl1.TabIndex = 3;
             this.gMapControl1.Zoom = 6D;
+            this.gMapControl1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.gMapControl1_MouseClick);
             // 
             // labelCatalogue
             // 
@@ -279,6 +291,107 @@ namespace TelreDor
             this.buttonUpdateMap.UseVisualStyleBackColor = true;
             this.buttonUpdateMap.Click += new System.EventHandler(this.buttonUpdateMap_Click);
             // 
+            // groupBoxOwnMap
+            // 
+            this.groupBoxOwnMap.Controls.Add(this.buttonCreate);
+            this.groupBoxOwnMap.Controls.Add(this.buttonEdit);
+            this.groupBoxOwnMap.Controls.Add(this.radioButtonDrag);
+            this.groupBoxOwnMap.Controls.Add(this.radioButtonSelect);
+            this.groupBoxOwnMap.Controls.Add(this.labelMapName);
+            this.groupBoxOwnMap.Controls.Add(this.textBoxMapName);
+            this.groupBoxOwnMap.Controls.Add(this.labelMapSize);
+            this.groupBoxOwnMap.Controls.Add(this.progressBarOwnMap);
+            this.groupBoxOwnMap.Controls.Add(this.buttonSave);
+            this.groupBoxOwnMap.Location = new System.Drawing.Point(12, 425);
+            this.groupBoxOwnMap.Name = "groupBoxOwnMap";
+            this.groupBoxOwnMap.Size = new System.Drawing.Size(280, 233);
+            this.groupBoxOwnMap.TabIndex = 12;
+            this.groupBoxOwnMap.Text = "Own maps";
+            // 
+            // buttonCreate
+            // 
+            this.buttonCreate.Location = new System.Drawing.Point(10, 20);
+            this.buttonCreate.Name = "buttonCreate";
+            this.buttonCreate.Size = new System.Drawing.Size(125, 28);
+            this.buttonCreate.TabIndex = 0;
+            this.buttonCreate.Text = "Create";
+            this.buttonCreate.UseVisualStyleBackColor = true;
+            this.buttonCreate.Click += new System.EventHandler(this.buttonCreate_Click);
+            // 
+            // buttonEdit
+            // 
+            this.buttonEdit.Location = new System.Drawing.Point(145, 20);
+            this.buttonEdit.Name = "buttonEdit";
+            this.buttonEdit.Size = new System.Drawing.Size(125, 28);
+            this.buttonEdit.TabIndex = 1;
+            this.buttonEdit.Text = "Edit";
+            this.buttonEdit.UseVisualStyleBackColor = true;
+            this.buttonEdit.Click += new System.EventHandler(this.buttonEdit_Click);
+            // 
+            // radioButtonDrag
+            // 
+            this.radioButtonDrag.AutoSize = true;
+            this.radioButtonDrag.Location = new System.Drawing.Point(10, 58);
+            this.radioButtonDrag.Name = "radioButtonDrag";
+            this.radioButtonDrag.Size = new System.Drawing.Size(74, 17);
+            this.radioButtonDrag.TabIndex = 2;
+            this.radioButtonDrag.Text = "Drag map";
+            this.radioButtonDrag.UseVisualStyleBackColor = true;
+            this.radioButtonDrag.CheckedChanged += new System.EventHandler(this.radioButtonMapFunction_CheckedChanged);
+            // 
+            // radioButtonSelect
+            // 
+            this.radioButtonSelect.AutoSize = true;
+            this.radioButtonSelect.Checked = true;
+            this.radioButtonSelect.Location = new System.Drawing.Point(145, 58);
+            this.radioButtonSelect.Name = "radioButtonSelect";
+            this.radioButtonSelect.Size = new System.Drawing.Size(82, 17);
+            this.radioButtonSelect.TabIndex = 3;
+            this.radioButtonSelect.Text = "Select tiles";
+            this.radioButtonSelect.UseVisualStyleBackColor = true;
+            this.radioButtonSelect.CheckedChanged += new System.EventHandler(this.radioButtonMapFunction_CheckedChanged);
+            // 
+            // labelMapName
+            // 
+            this.labelMapName.AutoSize = true;
+            this.labelMapName.Location = new System.Drawing.Point(10, 92);
+            this.labelMapName.Name = "labelMapName";
+            this.labelMapName.Size = new System.Drawing.Size(38, 13);
+            this.labelMapName.TabIndex = 4;
+            this.labelMapName.Text = "Name:";
+            // 
+            // textBoxMapName
+            // 
+            this.textBoxMapName.Location = new System.Drawing.Point(60, 89);
+            this.textBoxMapName.Name = "textBoxMapName";
+            this.textBoxMapName.Size = new System.Drawing.Size(210, 20);
+            this.textBoxMapName.TabIndex = 5;
+            // 
+            // labelMapSize
+            // 
+            this.labelMapSize.AutoSize = true;
+            this.labelMapSize.Location = new System.Drawing.Point(10, 120);
+            this.labelMapSize.Name = "labelMapSize";
+            this.labelMapSize.Size = new System.Drawing.Size(0, 13);
+            this.labelMapSize.TabIndex = 6;
+            // 
+            // progressBarOwnMap
+            // 
+            this.progressBarOwnMap.Location = new System.Drawing.Point(10, 145);
+            this.progressBarOwnMap.Name = "progressBarOwnMap";
+            this.progressBarOwnMap.Size = new System.Drawing.Size(260, 20);
+            this.progressBarOwnMap.TabIndex = 7;
+            // 
+            // buttonSave
+            // 
+            this.buttonSave.Location = new System.Drawing.Point(10, 175);
+            this.buttonSave.Name = "buttonSave";
+            this.buttonSave.Size = new System.Drawing.Size(260, 28);
+            this.buttonSave.TabIndex = 8;
+            this.buttonSave.Text = "Save";
+            this.buttonSave.UseVisualStyleBackColor = true;
+            this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            // 
             // columnHeaderName
             // 
             this.columnHeaderName.Text = "Name";
@@ -319,6 +432,7 @@ namespace TelreDor
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1100, 670);
+            this.Controls.Add(this.groupBoxOwnMap);
             this.Controls.Add(this.buttonUpdateMap);
             this.Controls.Add(this.listViewDisk);
             this.Controls.Add(this.labelDeviceMaps);
@@ -337,6 +451,8 @@ namespace TelreDor
             this.Load += new System.EventHandler(this.Form1_Load);
             this.groupBoxDevice.ResumeLayout(false);
             this.groupBoxDevice.PerformLayout();
+            this.groupBoxOwnMap.ResumeLayout(false);
+            this.groupBoxOwnMap.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDevice)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -367,6 +483,16 @@ namespace TelreDor
         private System.Windows.Forms.Label labelDeviceMaps;
         private System.Windows.Forms.ListView listViewDisk;
         private System.Windows.Forms.Button buttonUpdateMap;
+        private System.Windows.Forms.GroupBox groupBoxOwnMap;
+        private System.Windows.Forms.Button buttonCreate;
+        private System.Windows.Forms.Button buttonEdit;
+        private System.Windows.Forms.RadioButton radioButtonDrag;
+        private System.Windows.Forms.RadioButton radioButtonSelect;
+        private System.Windows.Forms.Label labelMapName;
+        private System.Windows.Forms.TextBox textBoxMapName;
+        private System.Windows.Forms.Label labelMapSize;
+        private System.Windows.Forms.ProgressBar progressBarOwnMap;
+        private System.Windows.Forms.Button buttonSave;
         private System.Windows.Forms.ColumnHeader columnHeaderName;
         private System.Windows.Forms.ColumnHeader columnHeaderSize;
         private System.Windows.Forms.ColumnHeader columnHeaderState;

@@ -10,8 +10,8 @@ using GMap.NET.WindowsForms;
 namespace TelreDor
 {
     /// <summary>
-    /// The main window: the language, the device with its firmware, workouts and disk usage, and
-    /// its maps.
+    /// The main window: the language, the device with its firmware, workouts and disk usage, its
+    /// maps and own maps of hand-picked tiles.
     /// </summary>
     public partial class Form1 : Form
     {
@@ -31,6 +31,13 @@ namespace TelreDor
         private GMapOverlay zoneOverlay = new GMapOverlay("zone");
         private string selectedCountry;
         private static readonly string[] mapStateNames = { "New", "Update", "Unfinished" };
+        private CustomModeController customModeController = new CustomModeController();
+
+        /// <summary>
+        /// The tiles of the own map being made or edited, and in edit mode those it had.
+        /// </summary>
+        private List<string> selfMapList = new List<string>();
+        private List<string> editMapList = new List<string>();
 
         public Form1()
         {
@@ -146,6 +153,9 @@ namespace TelreDor
             selectedCountry = null;
             zoneOverlay.Polygons.Clear();
             gMapControl1.Refresh();
+            groupBoxOwnMap.Enabled = false;
+            customModeController.state = CustomModeController.ModeState.View_Mode;
+            UpdateMapDrag();
         }
 
         private void buttonFirmware_Click(object sender, EventArgs e)
@@ -207,6 +217,7 @@ namespace TelreDor
             }
             treeViewMaps.ExpandAll();
             ShowDiskMaps();
+            groupBoxOwnMap.Enabled = true;
         }
 
         private void ShowDiskMaps()
@@ -323,6 +334,120 @@ namespace TelreDor
         }
 
         #endregion Maps
+
+        #region Own maps
+
+        private void buttonCreate_Click(object sender, EventArgs e)
+        {
+            customModeController.state = CustomModeController.ModeState.Create_Mode;
+            selfMapList = new List<string>();
+            editMapList = new List<string>();
+            textBoxMapName.Text = "";
+            DrawSelfMap();
+            UpdateMapDrag();
+        }
+
+        private void buttonEdit_Click(object sender, EventArgs e)
+        {
+            if (listViewDisk.SelectedItems.Count != 1 || listViewDisk.SelectedItems[0].Tag != updateMapContent)
+            {
+                return;
+            }
+            string zoneName = listViewDisk.SelectedItems[0].Text;
+            customModeController.state = CustomModeController.ModeState.Edit_Mode;
+            selfMapList = new List<string>();
+            Program.mapGlobalServer.ShowDiskFolderMapWithGrid(updateMapContent.QueryMapPathByZoneName(zoneName), selfMapList);
+            editMapList = new List<string>(selfMapList);
+            textBoxMapName.Text = zoneName;
+            DrawSelfMap();
+            UpdateMapDrag();
+        }
+
+        private void radioButtonMapFunction_CheckedChanged(object sender, EventArgs e)
+        {
+            customModeController.mapFunction = radioButtonDrag.Checked ? CustomModeController.MapFunction.DragMap_Fun : CustomModeController.MapFunction.SelectMap_Fun;
+            UpdateMapDrag();
+        }
+
+        /// <summary>
+        /// The mouse moves the map in view mode and with DragMap_Fun; else it selects tiles.
+        /// </summary>
+        private void UpdateMapDrag()
+        {
+            gMapControl1.CanDragMap = customModeController.state == CustomModeController.ModeState.View_Mode
+                || customModeController.mapFunction == CustomModeController.MapFunction.DragMap_Fun;
+        }
+
+        private void gMapControl1_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (customModeController.state == CustomModeController.ModeState.View_Mode || customModeController.mapFunction != CustomModeController.MapFunction.SelectMap_Fun)
+            {
+                return;
+            }
+            // The zoom-9 tile under the mouse, x and y from 0 to 511.
+            PointLatLng point = gMapControl1.FromLocalToLatLng(e.X, e.Y);
+            double lat = point.Lat * Math.PI / 180.0;
+            int x = (int)Math.Floor((point.Lng + 180.0) / 360.0 * 512);
+            int y = (int)Math.Floor((1.0 - Math.Log(Math.Tan(lat) + 1.0 / Math.Cos(lat)) / Math.PI) / 2.0 * 512);
+            if (x < 0 || x > 511 || y < 0 || y > 511)
+            {
+                return;
+            }
+            string tile = string.Format("{0}-{1}-{2}.dat", 9, x, y);
+            if (!selfMapList.Remove(tile))
+            {
+                selfMapList.Add(tile);
+            }
+            DrawSelfMap();
+        }
+
+        private void DrawSelfMap()
+        {
+            List<PointF> points = new List<PointF>();
+            foreach (string tile in selfMapList)
+            {
+                string[] array = tile.Split('-', '.');
+                Program.mapGlobalServer.GetCoordinate(Convert.ToDouble(array[1]), Convert.ToDouble(array[2]), Convert.ToInt32(array[0]), points);
+            }
+            MapGlobalServer_DrawZoneMap(points);
+            labelMapSize.Text = ResourceGetString("Size:") + " " + Program.mapGlobalServer.byteConvertGBorMB(mapUpdateObject.CalSelfMapSize(selfMapList));
+        }
+
+        private void buttonSave_Click(object sender, EventArgs e)
+        {
+            if (customModeController.state == CustomModeController.ModeState.View_Mode)
+            {
+                return;
+            }
+            string zoneName = textBoxMapName.Text.Trim();
+            if (zoneName == "")
+            {
+                MessageBox.Show(ResourceGetString("Please enter a map name."));
+                return;
+            }
+            string folderName = Program.amisController.driveDevice + mapUpdateObject.MapDataPath + zoneName + "\\";
+            Directory.CreateDirectory(folderName);
+            foreach (string tile in editMapList)
+            {
+                if (!selfMapList.Contains(tile))
+                {
+                    File.Delete(folderName + tile);
+                }
+            }
+            List<string> list = selfMapList;
+            RunJob(progressBarOwnMap, worker =>
+            {
+                mapUpdateObject.DownloadMapdataFiles(worker, list, folderName);
+                return !worker.CancellationPending;
+            }, succeeded =>
+            {
+                customModeController.state = CustomModeController.ModeState.View_Mode;
+                UpdateMapDrag();
+                MapJobDone(succeeded);
+            });
+        }
+
+        #endregion Own maps
 
         #region Job
 

@@ -130,6 +130,8 @@ namespace TelreDor
                     bwk.ReportProgress(progressPercentage);
                     if (downloaderHelp.DownloadFile(downloadurl, path))
                     {
+                        // A tile already in the folder, as when a map is edited, is replaced.
+                        File.Delete(text2);
                         File.Move(path, text2);
                         FileInfo fileInfo = new FileInfo(text2);
                         totalSize += fileInfo.Length;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using TelreDor;
 using Xunit;
 
@@ -150,10 +151,7 @@ namespace CyvaTor.Tests
         [Fact]
         public void UpdateMapListRefreshesAnOwnMap()
         {
-            MapUpdateObject mapUpdateObject = new MapUpdateObject(basePath);
-            mapUpdateObject.SetMapFilesURL(region, pool);
-            mapUpdateObject.SetDriveDevice(driveDevice);
-            mapUpdateObject.ReadMapDataDocument();
+            MapUpdateObject mapUpdateObject = OwnMaps();
             string zone = driveDevice + "MAP/Update/Mine/";
             Directory.CreateDirectory(zone);
             File.WriteAllText(zone + "9-259-176.dat", "old tile");
@@ -163,6 +161,52 @@ namespace CyvaTor.Tests
             Assert.False(mapUpdateObject.UpdateMapList(worker, "Mine", driveDevice));
             Assert.Equal(44101, new FileInfo(zone + "9-259-176.dat").Length);
             Assert.Equal(DiskMapContent.GRID_MAP_STATE.NEW_MAP_STATE, States(mapUpdateObject, driveDevice)["Mine"]);
+        }
+
+        private MapUpdateObject OwnMaps()
+        {
+            MapUpdateObject mapUpdateObject = new MapUpdateObject(basePath);
+            mapUpdateObject.SetMapFilesURL(region, pool);
+            mapUpdateObject.SetDriveDevice(driveDevice);
+            mapUpdateObject.ReadMapDataDocument();
+            return mapUpdateObject;
+        }
+
+        [Fact]
+        public void OwnMapSizeAddsTheTilesOfEachGroup()
+        {
+            Assert.Equal(44101 + 45791, OwnMaps().CalSelfMapSize(new List<string> { "9-259-176.dat", "9-454-201.dat", "9-600-10.dat" }));
+        }
+
+        [Fact]
+        public void OwnMapDownloadPutsItsTilesInTheFolder()
+        {
+            MapUpdateObject mapUpdateObject = OwnMaps();
+            string folder = driveDevice + "MAP/Update/Mine/";
+            Directory.CreateDirectory(folder);
+            List<string> tiles = new List<string> { "9-259-176.dat", "9-454-201.dat" };
+            Assert.Equal(44101 + 45791, mapUpdateObject.DownloadMapdataFiles(worker, tiles, folder));
+            Assert.Equal(44101 + 45791, mapUpdateObject.DownloadMapdataFiles(worker, tiles, folder));
+            Assert.Equal(new[] { folder + "9-259-176.dat", folder + "9-454-201.dat" }, Directory.GetFiles(folder).OrderBy(file => file));
+        }
+
+        [Fact]
+        public void OwnMapFolderGivesBackItsTileNames()
+        {
+            string folder = driveDevice + "Mine";
+            Directory.CreateDirectory(folder);
+            foreach (string name in new[] { "9-259-176.dat", "9-454-201.dat", "notes.dat", "unfinish.txt" })
+            {
+                File.WriteAllText(Path.Combine(folder, name), "tile");
+            }
+            MapGlobalServer mapGlobalServer = new MapGlobalServer(basePath);
+            List<PointF> drawn = null;
+            mapGlobalServer.DrawZoneMap += points => drawn = points;
+            mapGlobalServer.SetZoneMapCenter += (latLeft, lonTop, latRight, lonBottom, latCenter, lonCenter, text) => { };
+            List<string> tiles = new List<string>();
+            mapGlobalServer.ShowDiskFolderMapWithGrid(folder, tiles);
+            Assert.Equal(new[] { "9-259-176.dat", "9-454-201.dat" }, tiles.OrderBy(tile => tile));
+            Assert.Equal(8, drawn.Count);
         }
 
         [Fact]
