@@ -88,12 +88,11 @@ namespace TelreDor
         {
             if (e.Error != null)
             {
-                DownloadZIPFile();
+                // No package, so no updater is started; the next start offers the update again.
+                AutoUpdateMode = AUTOUPDATEMODE.NONE_MODE;
+                MessageBox.Show(Program.langHelper.ResourceGetString("Please try again."));
             }
-            else
-            {
-                Form.Close();
-            }
+            Form.Close();
         }
 
         public void StartAutoUpdaterExe()

@@ -14,7 +14,7 @@ namespace TelreDor
         private List<CountryLocation> locations = new List<CountryLocation>
         {
             new CountryLocation{ Country = "France", Latitude = 48.8566 , Longitude = 2.3522 } ,
-            new CountryLocation{ Country = "UK", Latitude = 51.5074, Longitude = 0.1278 },
+            new CountryLocation{ Country = "UK", Latitude = 51.5074, Longitude = -0.1278 },
             new CountryLocation{ Country = "Benelux", Latitude = 50.8743645, Longitude = 5.0677774 } ,
             new CountryLocation{ Country = "Fiji", Latitude = -18, Longitude = 178 } ,
             new CountryLocation{ Country = "New_Zealand", Latitude = -41, Longitude = 174 },

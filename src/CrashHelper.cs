@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.Mail;
 using System.Windows.Forms;
@@ -36,7 +37,7 @@ namespace TelreDor
                 msgobj.Body = msg;
                 smtp.Port = 25;
                 smtp.EnableSsl = true;
-                smtp.Credentials = new NetworkCredential(myemail, "<smtp-password>");//regular email account
+                smtp.Credentials = new NetworkCredential(myemail, ConfigurationManager.AppSettings["CrashMailPassword"]);//regular email account
                  smtp.Send(msgobj);                
             }
             catch(Exception e) {

@@ -438,7 +438,7 @@ namespace TelreDor
             RunJob(progressBarOwnMap, worker =>
             {
                 mapUpdateObject.DownloadMapdataFiles(worker, list, folderName);
-                return !worker.CancellationPending;
+                return !File.Exists(folderName + mapUpdateObject.unfinish_txt);
             }, succeeded =>
             {
                 customModeController.state = CustomModeController.ModeState.View_Mode;

@@ -45,6 +45,7 @@ namespace TelreDor
 
                 var fsoFolder = fso.InvokeMember("GetFolder", System.Reflection.BindingFlags.InvokeMethod, null, fsoInstance, new[] { folder });
                 long result = Convert.ToInt64(fso.InvokeMember("Size", System.Reflection.BindingFlags.GetProperty, null, fsoFolder, null));
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(fsoFolder);
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(fsoInstance);
                 return result;
             }

@@ -50,8 +50,8 @@ namespace TelreDor
             myDeserializedClass = JsonSerializer.Deserialize<Root>(TextIn1);
         }
         /// <summary>
-        /// Returns true when the install stopped early (list download failed, cancelled or an
-        /// exception) and false only after every listed file was processed.
+        /// Returns true when the install stopped early (list or file download failed, cancelled or
+        /// an exception) and false only after every listed file was processed.
         /// </summary>
         public bool UpdateMapFiles(BackgroundWorker bwk, string countryName, string driveDevice)
         {
@@ -115,6 +115,10 @@ namespace TelreDor
                          System.Console.WriteLine(downloadfilesize);
                          bwk.ReportProgress(percent);
                      }
+                     else
+                     {
+                         return true;
+                     }
                }
                catch (Exception )
                {
@@ -122,8 +126,7 @@ namespace TelreDor
                }
             }
 
-            // Reached even when single files failed to download, since those failures are skipped
-            // rather than ending the loop.
+            // Reached only when every listed file was downloaded or skipped as outside the folder.
             DeleteUnFinishText(driveDevice + MapDataPath + countryName);
 
             return false;

@@ -81,16 +81,20 @@ namespace TelreDor
                     // The file downloads to a .txt name and is renamed only on success, so a
                     // partial file never carries the .dat name.
                     string path = Path.ChangeExtension(text2, ".txt");
-                    // The old tile is deleted before the download. If the download fails, the tile
-                    // is gone and the loop moves on.
-                    File.Delete(text2);
+                    // The old tile is replaced only once its new copy is downloaded; a failed
+                    // download keeps it and ends the update.
                     if (downloaderHelp.DownloadFile(downloadurl, path))
                     {
+                        File.Delete(text2);
                         File.Move(path, text2);
                         FileInfo fileInfo2 = new FileInfo(text2);
                         num += fileInfo2.Length;
                         int progressPercentage = (int)((double)num * 100.0 / (double)zoneSize);
                         bwk.ReportProgress(progressPercentage);
+                    }
+                    else
+                    {
+                        return true;
                     }
                 }
                 catch (Exception)
@@ -115,7 +119,8 @@ namespace TelreDor
             {
                 if (bwk.CancellationPending)
                 {
-                    // On cancel, 0 is returned even if some files were already downloaded.
+                    // On cancel, as on a failed download, 0 is returned even if some files were
+                    // already downloaded, and the unfinished marker stays.
                     return 0;
                 }
                 try
@@ -136,9 +141,14 @@ namespace TelreDor
                         FileInfo fileInfo = new FileInfo(text2);
                         totalSize += fileInfo.Length;
                     }
+                    else
+                    {
+                        return 0;
+                    }
                 }
                 catch (Exception)
                 {
+                    return 0;
                 }
             }
 

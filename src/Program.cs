@@ -43,6 +43,7 @@ namespace TelreDor
                 MessageBox.Show(langHelper.ResourceGetString("The application is already running. Please do not run multiple programs at the same time"));
                 Application.Exit();
             }
+            GC.KeepAlive(mutex);
         }
 
         private static bool InitializeApplication()

@@ -163,6 +163,26 @@ namespace CyvaTor.Tests
             Assert.Equal(DiskMapContent.GRID_MAP_STATE.NEW_MAP_STATE, States(mapUpdateObject, driveDevice)["Mine"]);
         }
 
+        [Fact]
+        public void FailedTileDownloadLeavesTheMapUnfinishedWithItsOldTiles()
+        {
+            MapDataObject mapDataObject = Catalogue();
+            mapDataObject.mapdataregionurl = "http://127.0.0.1:8090/maps/nowhere/";
+            Assert.True(Install(mapDataObject, "France"));
+            Assert.True(File.Exists(driveDevice + "MAP/MapData/France/unfinish.txt"));
+
+            MapUpdateObject mapUpdateObject = OwnMaps();
+            mapUpdateObject.mapdatapoolurl = "http://127.0.0.1:8090/maps/nowhere/";
+            string zone = driveDevice + "MAP/Update/Mine/";
+            Directory.CreateDirectory(zone);
+            File.WriteAllText(zone + "9-259-176.dat", "old tile");
+            Assert.True(mapUpdateObject.UpdateMapList(worker, "Mine", driveDevice));
+            Assert.Equal("old tile", File.ReadAllText(zone + "9-259-176.dat"));
+
+            Assert.Equal(0, mapUpdateObject.DownloadMapdataFiles(worker, new List<string> { "9-454-201.dat" }, zone));
+            Assert.True(File.Exists(zone + "unfinish.txt"));
+        }
+
         private MapUpdateObject OwnMaps()
         {
             MapUpdateObject mapUpdateObject = new MapUpdateObject(basePath);
