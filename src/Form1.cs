@@ -254,9 +254,9 @@ namespace TelreDor
             gMapControl1.Refresh();
         }
 
-        private void MapGlobalServer_SetZoneMapCenter(double lat_left, double lon_top, double lat_right, double lon_bottom, double lat_center, double lon_center, string text)
+        private void MapGlobalServer_SetZoneMapCenter(double lat_min, double lon_min, double lat_max, double lon_max, double lat_center, double lon_center, string zoneName)
         {
-            CountryLocationData.CountryLocation location = countryLocationData.QueryByCountryName(text);
+            CountryLocationData.CountryLocation location = countryLocationData.QueryByCountryName(zoneName);
             gMapControl1.Position = location != null ? new PointLatLng(location.Latitude, location.Longitude) : new PointLatLng(lat_center, lon_center);
         }
 
@@ -406,8 +406,8 @@ namespace TelreDor
             List<PointF> points = new List<PointF>();
             foreach (string tile in selfMapList)
             {
-                string[] array = tile.Split('-', '.');
-                Program.mapGlobalServer.GetCoordinate(Convert.ToDouble(array[1]), Convert.ToDouble(array[2]), Convert.ToInt32(array[0]), points);
+                string[] tileParts = tile.Split('-', '.');
+                Program.mapGlobalServer.GetCoordinate(Convert.ToDouble(tileParts[1]), Convert.ToDouble(tileParts[2]), Convert.ToInt32(tileParts[0]), points);
             }
             MapGlobalServer_DrawZoneMap(points);
             labelMapSize.Text = ResourceGetString("Size:") + " " + Program.mapGlobalServer.byteConvertGBorMB(mapUpdateObject.CalSelfMapSize(selfMapList));

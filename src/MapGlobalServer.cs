@@ -17,19 +17,19 @@ namespace TelreDor
     {
         public delegate void DrawZoneMapEventHandler(List<PointF> pointFs);
 
-        public delegate void SetZoneMapCenterEventHandler(double lat_left, double lon_top, double lat_right, double lon_bottom, double lat_center, double lon_center, String text);
+        public delegate void SetZoneMapCenterEventHandler(double lat_min, double lon_min, double lat_max, double lon_max, double lat_center, double lon_center, String zoneName);
 
         /// <summary>
         /// The four bounds are reset from the first point of each run, so values from an earlier
         /// region never leak into the next one.
         /// </summary>
-        public double lat_left = 0;
+        public double lat_min = 0;
 
-        public double lon_top = 0;
+        public double lon_min = 0;
 
-        public double lat_right = 0;
+        public double lat_max = 0;
 
-        public double lon_bottom = 0;
+        public double lon_max = 0;
 
         public double lat_center = 0;
 
@@ -64,7 +64,7 @@ namespace TelreDor
         {
             // Runs synchronously on the caller's thread; a network or HTTP error throws out of
             // here and no event is raised.
-            using (HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(url)).GetResponse())
+            using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(url).GetResponse())
             {
                 using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
                 {
@@ -73,16 +73,16 @@ namespace TelreDor
                     // Each line is a tile name "z-x-y", with an optional extension; splitting on
                     // '-' and '.' gives z at index 0, x at 1 and y at 2. A line with fewer than
                     // three parts throws.
-                    for (string item = streamReader.ReadLine(); item != null; item = streamReader.ReadLine())
+                    for (string line = streamReader.ReadLine(); line != null; line = streamReader.ReadLine())
                     {
-                        string[] array = item.Split(new char[2]
+                        string[] tileParts = line.Split(new char[2]
                         {
                     '-',
                     '.'
                         });
-                        double x = Convert.ToDouble(array[1]);
-                        double y = Convert.ToDouble(array[2]);
-                        int z = Convert.ToInt32(array[0]);
+                        double x = Convert.ToDouble(tileParts[1]);
+                        double y = Convert.ToDouble(tileParts[2]);
+                        int z = Convert.ToInt32(tileParts[0]);
 
                         GetCoordinate(x, y, z, points);
                     }
@@ -107,46 +107,40 @@ namespace TelreDor
         {
             // Each tile adds four corners in the order NW, SW, SE, NE, so every group of four
             // points forms one closed polygon.
-            double x2 = 0.0;
-            double lat = 0.0;
-            x2 = tilex2long(x, zoom);
-            lat = tiley2lat(y, zoom);
+            double lon = tilex2long(x, zoom);
+            double lat = tiley2lat(y, zoom);
 
             PointF pointF = default(PointF);
             // PointF.X holds latitude and PointF.Y holds longitude, the reverse of the usual x/y
             // sense; DrawZoneMap consumers depend on this order.
             pointF.X = (float)lat;
-            pointF.Y = (float)x2;
-            PointF item = pointF;
-            pointFs.Add(item);
+            pointF.Y = (float)lon;
+            pointFs.Add(pointF);
 
-            x2 = tilex2long(x, zoom);
+            lon = tilex2long(x, zoom);
             // Tile y grows southward, so y + 1 gives the tile's southern edge.
-            lat = tiley2lat((double)y + 1.0, zoom);
+            lat = tiley2lat(y + 1.0, zoom);
 
             PointF pointF2 = default(PointF);
             pointF2.X = (float)lat;
-            pointF2.Y = (float)x2;
-            PointF item2 = pointF2;
-            pointFs.Add(item2);
+            pointF2.Y = (float)lon;
+            pointFs.Add(pointF2);
 
-            x2 = tilex2long((double)x + 1.0, zoom);
-            lat = tiley2lat((double)y + 1.0, zoom);
+            lon = tilex2long(x + 1.0, zoom);
+            lat = tiley2lat(y + 1.0, zoom);
 
             PointF pointF3 = default(PointF);
             pointF3.X = (float)lat;
-            pointF3.Y = (float)x2;
-            PointF item3 = pointF3;
-            pointFs.Add(item3);
+            pointF3.Y = (float)lon;
+            pointFs.Add(pointF3);
 
-            x2 = tilex2long((double)x + 1.0, zoom);
+            lon = tilex2long(x + 1.0, zoom);
             lat = tiley2lat(y, zoom);
 
             PointF pointF4 = default(PointF);
             pointF4.X = (float)lat;
-            pointF4.Y = (float)x2;
-            PointF item4 = pointF4;
-            pointFs.Add(item4);
+            pointF4.Y = (float)lon;
+            pointFs.Add(pointF4);
         }
 
         #endregion 根据瓦片计算经纬度
@@ -163,52 +157,48 @@ namespace TelreDor
             {
                 // isFirst seeds all four bounds from the first point, so stale field values never
                 // widen the box.
-                this.checkBoundary((double)pointF.X, (double)pointF.Y, isFirst);
+                this.checkBoundary(pointF.X, pointF.Y, isFirst);
                 isFirst = false;
             }
 
             this.calCenter();
-            this.SetZoneMapCenter.Invoke(this.lat_left, this.lon_top, this.lat_right, this.lon_bottom, this.lat_center, this.lon_center, countryName);
+            this.SetZoneMapCenter.Invoke(this.lat_min, this.lon_min, this.lat_max, this.lon_max, this.lat_center, this.lon_center, countryName);
         }
 
         private void calCenter()
         {
             // A plain midpoint: a region crossing the 180th meridian gets a centre on the far side
             // of the globe.
-            this.lat_center = (this.lat_right + this.lat_left) / 2.0;
-            this.lon_center = (this.lon_top + this.lon_bottom) / 2.0;
+            this.lat_center = (this.lat_max + this.lat_min) / 2.0;
+            this.lon_center = (this.lon_min + this.lon_max) / 2.0;
         }
 
-        /// <summary>
-        /// Despite the names, lat_left/lat_right hold the minimum and maximum latitude, and
-        /// lon_top/lon_bottom hold the minimum and maximum longitude.
-        /// </summary>
         private void checkBoundary(double lat, double lon, bool isFirst)
         {
             if (isFirst)
             {
-                this.lat_left = lat;
-                this.lon_top = lon;
-                this.lat_right = lat;
-                this.lon_bottom = lon;
+                this.lat_min = lat;
+                this.lon_min = lon;
+                this.lat_max = lat;
+                this.lon_max = lon;
             }
             else
             {
-                if (this.lat_left > lat)
+                if (this.lat_min > lat)
                 {
-                    this.lat_left = lat;
+                    this.lat_min = lat;
                 }
-                if (this.lat_right < lat)
+                if (this.lat_max < lat)
                 {
-                    this.lat_right = lat;
+                    this.lat_max = lat;
                 }
-                if (this.lon_top > lon)
+                if (this.lon_min > lon)
                 {
-                    this.lon_top = lon;
+                    this.lon_min = lon;
                 }
-                if (this.lon_bottom < lon)
+                if (this.lon_max < lon)
                 {
-                    this.lon_bottom = lon;
+                    this.lon_max = lon;
                 }
             }
         }
@@ -227,9 +217,9 @@ namespace TelreDor
         {
             // Inverse Web Mercator: n = pi - 2*pi*y/2^z, and lat = atan(sinh(n)) in degrees. At y
             // = 0, lat is about 85.05.
-            double value = 3.1415926535897931 - 2.0 * 3.1415926535897931 * y / System.Math.Pow(2.0, z);
+            double value = System.Math.PI - 2.0 * System.Math.PI * y / System.Math.Pow(2.0, z);
 
-            return 180.0 / 3.1415926535897931 * System.Math.Atan(0.5 * (System.Math.Exp(value) - System.Math.Exp(0.0 - value)));
+            return 180.0 / System.Math.PI * System.Math.Atan(0.5 * (System.Math.Exp(value) - System.Math.Exp(-value)));
         }
 
         #endregion Slippy Tile to Lat/Lon Conversion
@@ -246,15 +236,15 @@ namespace TelreDor
         public string byteConvertGBorMB(long value)
         {
             string result;
-            float num = value;
+            float bytes = value;
             // A value of exactly 1 GiB or less is shown in MB, e.g. 1073741824 gives "1024.0MB".
-            if (num > this.oneGB)
+            if (bytes > this.oneGB)
             {
-                result = (num / this.oneGB).ToString("f1") + "GB";
+                result = (bytes / this.oneGB).ToString("f1") + "GB";
             }
             else
             {
-                result = (num / this.oneMB).ToString("f1") + "MB";
+                result = (bytes / this.oneMB).ToString("f1") + "MB";
             }
             return result;
         }
@@ -291,18 +281,18 @@ namespace TelreDor
                 {
                     if (fileInfo.Extension == ".dat")
                     {
-                        string[] array = fileInfo.Name.Split(new char[2]
+                        string[] tileParts = fileInfo.Name.Split(new char[2]
                         {
                     '-',
                     '.'
                         });
                         // Only names of the form "z-x-y.dat" are used; any other .dat name is
                         // skipped.
-                        if (array.Length == 4)
+                        if (tileParts.Length == 4)
                         {
-                            double x = Convert.ToDouble(array[1]);
-                            double y = Convert.ToDouble(array[2]);
-                            int z = Convert.ToInt32(array[0]);
+                            double x = Convert.ToDouble(tileParts[1]);
+                            double y = Convert.ToDouble(tileParts[2]);
+                            int z = Convert.ToInt32(tileParts[0]);
 
                             // The name is rebuilt from the parsed numbers, so a leading zero such
                             // as "05" is dropped and the result may differ from the file on disk.
@@ -327,16 +317,16 @@ namespace TelreDor
                 {
                     if (fileInfo.Extension == ".dat")
                     {
-                        string[] array = fileInfo.Name.Split(new char[2]
+                        string[] tileParts = fileInfo.Name.Split(new char[2]
                         {
                     '-',
                     '.'
                         });
-                        if (array.Length == 4)
+                        if (tileParts.Length == 4)
                         {
-                            double x = Convert.ToDouble(array[1]);
-                            double y = Convert.ToDouble(array[2]);
-                            int z = Convert.ToInt32(array[0]);
+                            double x = Convert.ToDouble(tileParts[1]);
+                            double y = Convert.ToDouble(tileParts[2]);
+                            int z = Convert.ToInt32(tileParts[0]);
 
                             GetCoordinate(x, y, z, points);
                         }
