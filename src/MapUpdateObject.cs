@@ -47,7 +47,7 @@ namespace TelreDor
 
         internal bool UpdateMapList(BackgroundWorker bwk, String zoneName, string driveDevice)
         {
-            long num = 0;
+            long downloadedSize = 0;
             List<string> list = new List<string>();
             string dir = driveDevice + this.MapDataPath + zoneName;
             // The expected total from the index drives progress. If it is 0, the percentage
@@ -68,7 +68,7 @@ namespace TelreDor
             // error, so an interrupted update can be detected.
             AddUnFinishText(dir);
             DownloaderHelp downloaderHelp = new DownloaderHelp();
-            foreach (string text in list)
+            foreach (string fileName in list)
             {
                 if (bwk.CancellationPending)
                 {
@@ -76,20 +76,20 @@ namespace TelreDor
                 }
                 try
                 {
-                    string downloadurl = mapdatapoolurl + text;
-                    string text2 = driveDevice + this.MapDataPath + zoneName + "\\" + text;
+                    string downloadurl = mapdatapoolurl + fileName;
+                    string filePath = driveDevice + this.MapDataPath + zoneName + "\\" + fileName;
                     // The file downloads to a .txt name and is renamed only on success, so a
                     // partial file never carries the .dat name.
-                    string path = Path.ChangeExtension(text2, ".txt");
+                    string tempPath = Path.ChangeExtension(filePath, ".txt");
                     // The old tile is replaced only once its new copy is downloaded; a failed
                     // download keeps it and ends the update.
-                    if (downloaderHelp.DownloadFile(downloadurl, path))
+                    if (downloaderHelp.DownloadFile(downloadurl, tempPath))
                     {
-                        File.Delete(text2);
-                        File.Move(path, text2);
-                        FileInfo fileInfo2 = new FileInfo(text2);
-                        num += fileInfo2.Length;
-                        int progressPercentage = (int)((double)num * 100.0 / (double)zoneSize);
+                        File.Delete(filePath);
+                        File.Move(tempPath, filePath);
+                        FileInfo downloadedFile = new FileInfo(filePath);
+                        downloadedSize += downloadedFile.Length;
+                        int progressPercentage = (int)(downloadedSize * 100.0 / zoneSize);
                         bwk.ReportProgress(progressPercentage);
                     }
                     else
@@ -127,18 +127,18 @@ namespace TelreDor
                 {
                     var fileName = list[i];
                     string downloadurl = mapdatapoolurl + fileName;
-                    string text2 = folderName + fileName;
-                    string path = Path.ChangeExtension(text2, ".txt");
+                    string filePath = folderName + fileName;
+                    string tempPath = Path.ChangeExtension(filePath, ".txt");
                     // Progress is reported before each download starts, so 100 appears while the
                     // last file is still downloading.
                     int progressPercentage = (i + 1) * 100 / list.Count;
                     bwk.ReportProgress(progressPercentage);
-                    if (downloaderHelp.DownloadFile(downloadurl, path))
+                    if (downloaderHelp.DownloadFile(downloadurl, tempPath))
                     {
                         // A tile already in the folder, as when a map is edited, is replaced.
-                        File.Delete(text2);
-                        File.Move(path, text2);
-                        FileInfo fileInfo = new FileInfo(text2);
+                        File.Delete(filePath);
+                        File.Move(tempPath, filePath);
+                        FileInfo fileInfo = new FileInfo(filePath);
                         totalSize += fileInfo.Length;
                     }
                     else
