@@ -55,9 +55,9 @@ namespace TelreDor
             myDeserializedClass = JsonSerializer.Deserialize<Root>(json);
         }
 
-        internal string GetMapdataURL(string text, int version, int type)
+        internal string GetMapdataURL(string deviceName, int version, int type)
         {
-            var information = myDeserializedClass.info.FirstOrDefault(x => x.deviceName == text);
+            var information = myDeserializedClass.info.FirstOrDefault(x => x.deviceName == deviceName);
 
             string url = "";
 

@@ -57,12 +57,12 @@ namespace TelreDor
             CultureInfo.CurrentUICulture = new CultureInfo(lang); 
         }
         /* 返回指定的Resources的值 */
-        public string ResourceGetString(string s1)
+        public string ResourceGetString(string name)
         {
             // A new ResourceManager is created per lookup; GetString returns null for an unknown
             // key.
             ResourceManager resManager = new ResourceManager(typeof(Resources)); 
-            return resManager.GetString(s1);            
+            return resManager.GetString(name);            
         }
     }
 }

@@ -86,14 +86,14 @@ namespace TelreDor
             int index = 0;
             if (Directory.Exists(diskPath))
             {
-                foreach (string D in Directory.GetDirectories(diskPath))
+                foreach (string folder in Directory.GetDirectories(diskPath))
                 {
-                    folderName = Path.GetFileName(D);
+                    folderName = Path.GetFileName(folder);
                     // Topo and Contour folders are skipped, so indexes count only region folders.
                     if (folderName == "Topo" || folderName == "Contour")
                         continue;
 
-                    folderSize = GetFolderSize(D);
+                    folderSize = GetFolderSize(folder);
 
                     DiskMapContent.Info diskInfo = new DiskMapContent.Info();
                     diskInfo.index = index;

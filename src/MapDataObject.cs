@@ -46,8 +46,8 @@ namespace TelreDor
         }
         public void ReadMapDataDocument()
         {
-            string TextIn1 = File.ReadAllText(ApplicationBasePath + "MapDoc\\mapdata.json");
-            myDeserializedClass = JsonSerializer.Deserialize<Root>(TextIn1);
+            string json = File.ReadAllText(ApplicationBasePath + "MapDoc\\mapdata.json");
+            myDeserializedClass = JsonSerializer.Deserialize<Root>(json);
         }
         /// <summary>
         /// Returns true when the install stopped early (list or file download failed, cancelled or

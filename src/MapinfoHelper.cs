@@ -52,7 +52,7 @@ namespace TelreDor
                     {
                         // Adds every matching line, so a name listed twice in the index file is
                         // counted twice.
-                        foreach (var size in lists[cntGroupIndex].Select(line => new { line, fileSize = line[0] }).Select(e => new { e, fileName = e.line[1] }).Where(e => e.fileName == mapdatafilename[i]).Select(e => e.e.fileSize))
+                        foreach (var size in lists[cntGroupIndex].Where(line => line[1] == mapdatafilename[i]).Select(line => line[0]))
                         {
                             totalSize += Convert.ToInt64(size);
                         }
@@ -81,7 +81,7 @@ namespace TelreDor
                         {
                             if (index >= groupIndexRange[cntGroupIndex, 0] && index <= groupIndexRange[cntGroupIndex, 1])
                             {
-                                foreach (var size in lists[cntGroupIndex].Select(line => new { line, fileSize = line[0] }).Select(e => new { e, fileName = e.line[1] }).Where(e => e.fileName == file.Name).Select(e => e.e.fileSize))
+                                foreach (var size in lists[cntGroupIndex].Where(line => line[1] == file.Name).Select(line => line[0]))
                                 {
                                     result += Convert.ToInt64(size);
                                 }

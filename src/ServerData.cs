@@ -84,10 +84,10 @@ namespace TelreDor
         {
             bool result = false;
             // path should not end with a backslash, since one is added here.
-            string text = path + "\\release.ini";
-            if (File.Exists(text))
+            string releaseIniPath = path + "\\release.ini";
+            if (File.Exists(releaseIniPath))
             {
-                IniFile iniFile = new IniFile(text);
+                IniFile iniFile = new IniFile(releaseIniPath);
                 Model = iniFile.Read("Model", "MODEL");
                 OSVer = iniFile.Read("Version", "OS");
                 BootloaderVer = iniFile.Read("Version", "BootLoader");
